@@ -1,0 +1,8 @@
+using TelmeVik.Entity;
+
+namespace TelmeVik.IDao
+{
+    public interface IRoomInfoDao : IBaseDao<mivoto_roomInfo>
+    {
+    }
+}
