@@ -59,8 +59,7 @@ namespace TelmeVik.ViewModel.ViewPage
         /// <returns></returns>
         public static ReviewViewModel ToViewModel(TelmeVik.Entity.mivoto_review Entity)
         {
-            // RoomID is filled from the review's own ID, not from a room column, so it only
-            // matches a room when the two ids happen to coincide.
+            // RoomID is filled from the review's Room_ID column.
             return new ReviewViewModel
             {
                 ID = Entity.ID,
@@ -68,7 +67,7 @@ namespace TelmeVik.ViewModel.ViewPage
                 Pic = Entity.R_Pic,
                 Content = Entity.R_Content,
                 Datetimes = Entity.R_datetime,
-                RoomID = Entity.ID
+                RoomID = ConvertHelper.ObjToInt(Entity.Room_ID)
             };
         }
 

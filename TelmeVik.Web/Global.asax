@@ -1,0 +1,1 @@
+<%@ Application Inherits="TelmeVik.Web.MvcApplication" Language="C#" %>
