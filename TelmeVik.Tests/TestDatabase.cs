@@ -1,6 +1,7 @@
 using System;
 using System.Data.SQLite;
 using System.IO;
+using TelmeVik.Entity;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -14,6 +15,15 @@ namespace TelmeVik.Tests
     {
         private static readonly string _folder = AppDomain.CurrentDomain.BaseDirectory;
         private static readonly string _file = Path.Combine(_folder, "telmevik_mivoto.db");
+
+        /// <summary>
+        /// EF 先读取测试程序的配置：设置 .appPath 之后 Mono 改读站点配置，其中没有连接字符串
+        /// </summary>
+        static TestDatabase()
+        {
+            using (var context = new telmevik_mivotoEntities())
+                context.Database.Connection.Close();
+        }
 
         public static void Reset()
         {
