@@ -34,5 +34,15 @@ namespace TelmeVik.Tests
             var alarm = Browser.Data<IEnumerable<AlarmViewModel>>(_browser.Open<AlarmController>().GetIsReadInfo()).Single();
             Assert.Equal(2, alarm.RoomID);
         }
+
+        [Fact]
+        public void WithoutALoginTheUserJobsRefuse()
+        {
+            _browser.AddRoom("r1");
+            Assert.False(Browser.Status(_browser.Open<ReviewController>("RoomID=1&Content=x").AddReview()));
+            Assert.False(Browser.Status(_browser.Open<RoomController>("RoomID=1").JoinRoom()));
+            Assert.Empty(Browser.Data<IEnumerable<AlarmViewModel>>(_browser.Open<AlarmController>().GetIsReadInfo()));
+            Assert.Equal(0, TestDatabase.Scalar("SELECT COUNT(*) FROM mivoto_review"));
+        }
     }
 }

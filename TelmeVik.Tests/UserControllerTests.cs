@@ -29,6 +29,11 @@ namespace TelmeVik.Tests
         {
             Assert.True(_browser.Register("alice"));
             Assert.Equal(1, TestDatabase.Scalar("SELECT COUNT(*) FROM mivoto_User WHERE U_username = 'alice' AND U_city = '广东广州'"));
+            Assert.Equal(0, TestDatabase.Scalar("SELECT COUNT(*) FROM mivoto_User WHERE U_password = 'secret'"));
+
+            var again = (FormatJsonResult)_browser.Open<UserController>("Username=alice&Pwd=other&Province=2&city=3&CheckCode=" + _browser.CheckCode()).AddUser();
+            Assert.Equal(UserStatus.UserExist, again.Message);
+            Assert.Equal(1, TestDatabase.Scalar("SELECT COUNT(*) FROM mivoto_User"));
         }
 
         [Fact]
@@ -57,6 +62,31 @@ namespace TelmeVik.Tests
             _browser.Open<UserController>().QuitLogin();
             Assert.Null(_browser.Session["Username"]);
             Assert.Equal("", System.Web.HttpContext.Current.Response.Cookies["Username"].Value);
+        }
+
+        [Fact]
+        public void CaptchaServesOneAttempt()
+        {
+            _browser.Register("alice");
+            string code = _browser.CheckCode();
+            Assert.True(Browser.Status(_browser.Open<UserController>("Username=alice&Pwd=secret&Code=" + code).CheckUserStatus()));
+            var reused = (FormatJsonResult)_browser.Open<UserController>("Username=alice&Pwd=secret&Code=" + code).CheckUserStatus();
+            Assert.Equal(UserStatus.InvaildCode, reused.Message);
+        }
+
+        [Fact]
+        public void AutoLoginKeepsTheCookieAndAnOldCookieStillSetsTheSession()
+        {
+            _browser.Register("alice");
+            Assert.True(Browser.Status(_browser.Open<UserController>("Username=alice&Pwd=secret&UserStatus=1&Code=" + _browser.CheckCode()).CheckUserStatus()));
+            Assert.True(System.Web.HttpContext.Current.Response.Cookies["Username"].Expires > System.DateTime.Now.AddDays(29));
+
+            _browser.Session.Remove("Username");
+            string code = _browser.CheckCode();
+            var controller = _browser.Open<UserController>("Username=alice&Pwd=secret&Code=" + code);
+            System.Web.HttpContext.Current.Request.Cookies.Add(new System.Web.HttpCookie("Username", "alice"));
+            Assert.True(Browser.Status(controller.CheckUserStatus()));
+            Assert.Equal("alice", _browser.Session["Username"]);
         }
     }
 }

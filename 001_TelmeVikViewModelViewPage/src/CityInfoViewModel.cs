@@ -113,12 +113,12 @@ namespace TelmeVik.ViewModel.ViewPage
         /// <returns></returns>
         public static TelmeVik.Entity.mivoto_City ToCityEntity(CityInfoViewModel Model)
         {
-            // IsCheck is not copied back to IsCity, so the entity built here leaves that column at
-            // its default. Content, Type and CityID are type fields and are ignored.
+            // Content, Type and CityID are type fields and are ignored.
             return new TelmeVik.Entity.mivoto_City
             {
                 ID = Model.ID,
                 City = Model.CityName,
+                IsCity = Model.IsCheck,
                 ParentID = Model.ParentID,
                 CreatDatetime = Model.Datetimes,
             };

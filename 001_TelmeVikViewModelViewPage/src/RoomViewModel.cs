@@ -144,8 +144,7 @@ namespace TelmeVik.ViewModel.ViewPage
         /// <returns></returns>
         public static IEnumerable<RoomViewModel> ToViewModelList(IEnumerable<TelmeVik.Entity.mivoto_room> RoomData, IEnumerable<TelmeVik.Entity.mivoto_roomInfo> RoomInfoData)
         {
-            // Unlike the single-item mapping, this projection leaves StartDatetime and EndDatetime
-            // unset. It is also lazy, so RoomInfoData is re-scanned for every room each time the
+            // This projection is lazy, so RoomInfoData is re-scanned for every room each time the
             // result is enumerated, and a null R_TypeID throws only during enumeration.
             var ret = RoomData.Select(p => new RoomViewModel
             {
@@ -158,6 +157,8 @@ namespace TelmeVik.ViewModel.ViewPage
                 TypeID = p.R_TypeID.Value,
                 Area = p.R_Area,
                 Datetimes = p.R_Creatdatetime,
+                StartDatetime = p.R_StartDatetime,
+                EndDatetime = p.R_EndDatetime,
                 Total = RoomInfoData.Where(k => k.RoomID == p.ID).Count()
             });
             return ret;

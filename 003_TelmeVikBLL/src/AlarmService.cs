@@ -58,9 +58,10 @@ namespace TelmeVik.BLL
         public IEnumerable<AlarmViewModel> GetIsReadInfo()
         {
             string Username = SessionHelper.Get("Username");
-            // Throws if no user matches the session Username, as GetEntity's result is
-            // dereferenced directly.
-            int UserID = _DbSession.UserFactory.GetEntity(x => x.U_username.Equals(Username)).U_ID;
+            mivoto_User user = _DbSession.UserFactory.GetEntity(x => x.U_username.Equals(Username));
+            if (user == null)//未登录或用户不存在
+                return new List<AlarmViewModel>();
+            int UserID = user.U_ID;
             IEnumerable<AlarmViewModel> AlarmList = AlarmViewModel.ToViewModelList(_alarmDao.GetEntities(x => x.User_ID.Equals(UserID) && x.IsRead.Equals(true)));
             return AlarmList;
         }

@@ -44,10 +44,13 @@ namespace TelmeVik.BLL
         {
             // The author is always taken from the session, never from the posted model.
             Model.Username = SessionHelper.Get("Username");
+            mivoto_User user = _DbSession.UserFactory.GetEntity(x => x.U_username.Equals(Model.Username));
+            if (user == null)//未登录或用户不存在
+                return WebFormatJsonResult.WebJsonFormatStatus(false);
             mivoto_review entity = new mivoto_review()
             {
                 R_username = Model.Username,
-                R_Pic = _DbSession.UserFactory.GetEntity(x => x.U_username.Equals(Model.Username)).U_Pic,
+                R_Pic = user.U_Pic,
                 R_Content = Model.Content,
                 R_datetime = DateTime.Now,
                 Room_ID = Model.RoomID,

@@ -27,8 +27,10 @@ namespace TelmeVik.BLL
         public FormatJsonResult JoinRoom(RoomInfoViewModel Model)
         {
             int RoomID = Model.RoomID;
-            // Throws if the session Username matches no user.
-            int UserID = _DbSession.UserFactory.GetEntity(x => x.U_username.Equals(SessionHelper.Get("Username"))).U_ID;
+            mivoto_User user = _DbSession.UserFactory.GetEntity(x => x.U_username.Equals(SessionHelper.Get("Username")));
+            if (user == null)//未登录或用户不存在
+                return WebFormatJsonResult.WebJsonFormatStatus(false);
+            int UserID = user.U_ID;
 
             // Checking for an existing row keeps one membership per user and room; two concurrent
             // requests could both pass this check.

@@ -3,6 +3,7 @@ using System.Web;
 using mivoto.IBLL;
 using TelmeVik.Entity;
 using System.Linq.Expressions;
+using System.Security.Cryptography;
 using TelmeVik.IDao;
 using TelmeVik.ViewModel.ViewPage;
 using TelmeVik.Helper.PageHelper;
@@ -30,14 +31,16 @@ namespace TelmeVik.BLL
             //转换用户名获得密码
             string UserName = Model.Username.Trim();
             string Pwd = Model.Pwd.Trim();
-            //先检查验证码
-            if (HttpContext.Current.Session["CheckCode"].ToString().ToUpper() != Model.Code.ToUpper())
+            //先检查验证码，验证码只能使用一次
+            string CheckCode = SessionHelper.Get("CheckCode");
+            SessionHelper.Del("CheckCode");
+            if (CheckCode == null || CheckCode.ToUpper() != Model.Code.ToUpper())
             {
                 return WebFormatJsonResult.WebJsonFormatStatus(false, UserStatus.InvaildCode);
             }
             else
             {
-                var user = _userDao.GetEntity(x => x.U_username.Equals(UserName) && x.U_password.Equals(Pwd));
+                var user = _userDao.GetEntity(x => x.U_username.Equals(UserName) && CheckPwd(Pwd, x.U_password));
                 bool State = user != null ? true : false;
                 if (State)
                 {
@@ -50,10 +53,10 @@ namespace TelmeVik.BLL
                             CookieHelper.SetCookie("RememberUser", Model.Username, DateTime.Now.AddDays(30));//记住用户名
                         if (Model.UserStatus == true)//自动登录状态
                             CookieHelper.SetCookie("Username", Model.Username.ToString(), DateTime.Now.AddDays(30));//限制客户端和服务器COOKIE过期时间
-                        if (CheckCookie=="")
-                            CookieHelper.SetCookie("Username", Model.Username);//都未勾选   
-                        SessionHelper.Add("Username",CookieHelper.GetCookieValue("Username"));
+                        else
+                            CookieHelper.SetCookie("Username", Model.Username);//未勾选自动登录
                     }
+                    SessionHelper.Add("Username", Model.Username);
                 }
                 return WebFormatJsonResult.WebJsonFormatStatus(State, UserStatus.Sucess);
             }
@@ -66,16 +69,22 @@ namespace TelmeVik.BLL
         /// <param name="Model"></param>
         public FormatJsonResult AddUser(UserViewModel Model)
         {
-            if (HttpContext.Current.Session["CheckCode"].ToString().ToUpper() != Model.CheckCode.ToUpper())
+            string CheckCode = SessionHelper.Get("CheckCode");//验证码只能使用一次
+            SessionHelper.Del("CheckCode");
+            if (CheckCode == null || CheckCode.ToUpper() != Model.CheckCode.ToUpper())
             {
                 return WebFormatJsonResult.WebJsonFormatStatus(false, UserStatus.InvaildCode);
+            }
+            else if (_userDao.GetEntity(x => x.U_username.Equals(Model.Username)) != null)
+            {
+                return WebFormatJsonResult.WebJsonFormatStatus(false, UserStatus.UserExist);
             }
             else
             {
                 string[] Province = Model.city.Split('-');
                 mivoto_User user = new mivoto_User();
                 user.U_username = Model.Username;
-                user.U_password = Model.Pwd;
+                user.U_password = HashPwd(Model.Pwd, null);
                 user.U_nickname = Model.Nickname;
                 user.U_qq = Model.qq;
                 user.U_wx = Model.wx;
@@ -99,6 +108,30 @@ namespace TelmeVik.BLL
             //清除COOKIE
             CookieHelper.ClearCookie("Username");//清除服务器COOKIE
             SessionHelper.Del("Username");
+        }
+
+        /// <summary>
+        /// 密码加盐哈希（PBKDF2-SHA256），存为"盐:哈希"；Salt为null时生成新盐
+        /// </summary>
+        private static string HashPwd(string Pwd, byte[] Salt)
+        {
+            if (Salt == null)
+            {
+                Salt = new byte[16];
+                using (var rng = RandomNumberGenerator.Create())
+                    rng.GetBytes(Salt);
+            }
+            using (var pbkdf2 = new Rfc2898DeriveBytes(Pwd, Salt, 10000, HashAlgorithmName.SHA256))
+                return Convert.ToBase64String(Salt) + ":" + Convert.ToBase64String(pbkdf2.GetBytes(32));
+        }
+
+        /// <summary>
+        /// 校验密码与存储的"盐:哈希"
+        /// </summary>
+        private static bool CheckPwd(string Pwd, string Stored)
+        {
+            string[] Parts = (Stored ?? "").Split(':');
+            return Parts.Length == 2 && HashPwd(Pwd, Convert.FromBase64String(Parts[0])) == Stored;
         }
 
     }
