@@ -31,10 +31,8 @@ namespace TelmeVik.BLL
             //转换用户名获得密码
             string UserName = Model.Username.Trim();
             string Pwd = Model.Pwd.Trim();
-            //先检查验证码，验证码只能使用一次
-            string CheckCode = SessionHelper.Get("CheckCode");
-            SessionHelper.Del("CheckCode");
-            if (CheckCode == null || CheckCode.ToUpper() != Model.Code.ToUpper())
+            //先检查验证码
+            if (!CheckCodeOnce(Model.Code))
             {
                 return WebFormatJsonResult.WebJsonFormatStatus(false, UserStatus.InvaildCode);
             }
@@ -69,9 +67,7 @@ namespace TelmeVik.BLL
         /// <param name="Model"></param>
         public FormatJsonResult AddUser(UserViewModel Model)
         {
-            string CheckCode = SessionHelper.Get("CheckCode");//验证码只能使用一次
-            SessionHelper.Del("CheckCode");
-            if (CheckCode == null || CheckCode.ToUpper() != Model.CheckCode.ToUpper())
+            if (!CheckCodeOnce(Model.CheckCode))
             {
                 return WebFormatJsonResult.WebJsonFormatStatus(false, UserStatus.InvaildCode);
             }
@@ -108,6 +104,16 @@ namespace TelmeVik.BLL
             //清除COOKIE
             CookieHelper.ClearCookie("Username");//清除服务器COOKIE
             SessionHelper.Del("Username");
+        }
+
+        /// <summary>
+        /// 校验验证码，验证码只能使用一次
+        /// </summary>
+        private static bool CheckCodeOnce(string Code)
+        {
+            string CheckCode = SessionHelper.Get("CheckCode");
+            SessionHelper.Del("CheckCode");
+            return CheckCode != null && CheckCode.ToUpper() == Code.ToUpper();
         }
 
         /// <summary>

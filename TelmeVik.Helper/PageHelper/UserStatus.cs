@@ -8,6 +8,5 @@ namespace TelmeVik.Helper.PageHelper
         public const string InvaildCode = "验证码错误";
         public const string Sucess = "登录成功";
         public const string UserExist = "用户名已存在";
-
     }
 }
