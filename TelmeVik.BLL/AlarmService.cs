@@ -62,8 +62,7 @@ namespace TelmeVik.BLL
             if (user == null)//未登录或用户不存在
                 return new List<AlarmViewModel>();
             int UserID = user.U_ID;
-            IEnumerable<AlarmViewModel> AlarmList = AlarmViewModel.ToViewModelList(_alarmDao.GetEntities(x => x.User_ID.Equals(UserID) && x.IsRead.Equals(true)));
-            return AlarmList;
+            return AlarmViewModel.ToViewModelList(_alarmDao.GetEntities(x => x.User_ID.Equals(UserID) && x.IsRead.Equals(true)));
         }
     }
 }

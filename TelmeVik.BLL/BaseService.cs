@@ -105,7 +105,7 @@ namespace TelmeVik.BLL
         {
             // The DAO result is ignored; success is judged only by SaveChanges writing at least
             // one row.
-            bool isTrue = currentDao.Insert(entity);
+            currentDao.Insert(entity);
             // SaveChanges commits everything pending in the session, including changes queued by
             // other DAOs of the same session.
             return _DbSession.SaveChanges() > 0;
@@ -118,7 +118,7 @@ namespace TelmeVik.BLL
         /// <returns>返回bool类型的值</returns>
         public virtual bool Update(T entity)
         {
-            bool isTrue = currentDao.Update(entity);
+            currentDao.Update(entity);
             return _DbSession.SaveChanges() > 0;
         }
 
@@ -130,7 +130,7 @@ namespace TelmeVik.BLL
         public virtual bool Delete(T entity)
         {
             // Returns false when nothing was pending, for example if the entity was already gone.
-            bool isTrue = currentDao.Delete(entity);
+            currentDao.Delete(entity);
             return _DbSession.SaveChanges() > 0;
         }
 

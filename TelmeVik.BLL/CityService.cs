@@ -149,7 +149,7 @@ namespace TelmeVik.BLL
                 RoomData = RoomData.Where(x => x.R_Area != string.Empty);
 
 
-            IEnumerable<CityInfoViewModel> CityInfo = list.Select(p =>
+            return list.Select(p =>
             {
                 return new CityInfoViewModel
                 {
@@ -163,8 +163,6 @@ namespace TelmeVik.BLL
 
                 };
             });
-
-            return CityInfo;
         }
 
 
@@ -192,8 +190,7 @@ namespace TelmeVik.BLL
             int ProvinceID = City[0].ObjToInt();
             int cityID = City[1].ObjToInt();
             // Names are joined with no separator, and an unknown ID throws on the null result.
-            string content = _cityDao.GetEntity(x => x.ID.Equals(ProvinceID)).City + _cityDao.GetEntity(x => x.ID.Equals(cityID)).City;
-            return content;
+            return _cityDao.GetEntity(x => x.ID.Equals(ProvinceID)).City + _cityDao.GetEntity(x => x.ID.Equals(cityID)).City;
         }
 
         public void Dispose()

@@ -58,8 +58,7 @@ namespace TelmeVik.BLL
         public RoomViewModel GetRoomEntity(int ID)
         {
             var entity = _roomDao.GetEntity(x => x.ID.Equals(ID));
-            var ViewEntity = RoomViewModel.ToViewModel(entity, _DbSession.RoomInfoFactory.GetEntities(x => true));
-            return ViewEntity;
+            return RoomViewModel.ToViewModel(entity, _DbSession.RoomInfoFactory.GetEntities(x => true));
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace TelmeVik.BLL
             else
             {
                 var user = _userDao.GetEntity(x => x.U_username.Equals(UserName) && CheckPwd(Pwd, x.U_password));
-                bool State = user != null ? true : false;
+                bool State = user != null;
                 if (State)
                 {
                     //检查用户COOKIE
@@ -49,8 +49,8 @@ namespace TelmeVik.BLL
                     {
                         if (Model.RemeberUsername && (RUser == "" || RUser != UserName))
                             CookieHelper.SetCookie("RememberUser", Model.Username, DateTime.Now.AddDays(30));//记住用户名
-                        if (Model.UserStatus == true)//自动登录状态
-                            CookieHelper.SetCookie("Username", Model.Username.ToString(), DateTime.Now.AddDays(30));//限制客户端和服务器COOKIE过期时间
+                        if (Model.UserStatus)//自动登录状态
+                            CookieHelper.SetCookie("Username", Model.Username, DateTime.Now.AddDays(30));//限制客户端和服务器COOKIE过期时间
                         else
                             CookieHelper.SetCookie("Username", Model.Username);//未勾选自动登录
                     }

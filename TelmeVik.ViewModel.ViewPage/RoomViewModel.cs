@@ -146,7 +146,7 @@ namespace TelmeVik.ViewModel.ViewPage
         {
             // This projection is lazy, so RoomInfoData is re-scanned for every room each time the
             // result is enumerated, and a null R_TypeID throws only during enumeration.
-            var ret = RoomData.Select(p => new RoomViewModel
+            return RoomData.Select(p => new RoomViewModel
             {
                 ID = p.ID,
                 RoomName = p.R_room,
@@ -161,7 +161,6 @@ namespace TelmeVik.ViewModel.ViewPage
                 EndDatetime = p.R_EndDatetime,
                 Total = RoomInfoData.Where(k => k.RoomID == p.ID).Count()
             });
-            return ret;
         }
         #endregion
     }

@@ -110,8 +110,8 @@ namespace TelmeVik.ViewModel.ViewPage
             this.Sex = Context.Request["Sex"];
             // Any integer above 0 counts as true. Zero, negative numbers, or input that ObjToInt
             // turns into 0 all give false.
-            this.UserStatus = ConvertHelper.ObjToInt(Context.Request["UserStatus"]) > 0 ? true : false;
-            this.RemeberUsername = ConvertHelper.ObjToInt(Context.Request["RemeberUsername"]) > 0 ? true : false;
+            this.UserStatus = ConvertHelper.ObjToInt(Context.Request["UserStatus"]) > 0;
+            this.RemeberUsername = ConvertHelper.ObjToInt(Context.Request["RemeberUsername"]) > 0;
             this.CheckCode = Context.Request["CheckCode"];
         }
         #endregion
